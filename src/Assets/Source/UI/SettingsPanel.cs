@@ -4,8 +4,6 @@ using UnityEngine.UI;
 using Assets.Source.DataControl.SettingsData;
 using Assets.Source.UI.Base;
 using Assets.Source.DataControl.Profile;
-using Assets.Source.DataControl.ApplicationData;
-using Assets.Source.DataControl.AdData;
 
 namespace Assets.Source.UI
 {

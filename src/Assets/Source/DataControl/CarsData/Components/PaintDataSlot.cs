@@ -1,0 +1,8 @@
+namespace Assets.Source.DataControl.CarsData.Components
+{
+    public class PaintDataSlot
+    {
+        public PaintSpecifications paintSpecs;
+        public PaintObject paintObject;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Assets.Source.DataControl.CarsData.Components
+{
+    public class PaintObject
+    {
+        public Color garagePaintColor;
+    }
+}

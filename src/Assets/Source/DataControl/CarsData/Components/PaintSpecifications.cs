@@ -1,0 +1,7 @@
+namespace Assets.Source.DataControl.CarsData.Components
+{
+    public class PaintSpecifications
+    {
+        public bool isUnlocked;
+    }
+}

@@ -1,0 +1,6 @@
+namespace Assets.Source.DataControl.CarsData.Components
+{
+    public class WheelSpecifications
+    {
+    }
+}
