@@ -87,9 +87,6 @@ namespace Assets.Source.UI
 
             for(int i = 0; i < paintSlotsObjects.Length; i++)
             {
-                // Slot index is narrowed to a byte, so slots past 255 would wrap around to low
-                // IDs.
-                byte _slotID = (byte)i;
                 GameObject paintButtonObject = Instantiate(slotButton, Vector3.zero, Quaternion.identity) as GameObject;
 
                 paintButtonObject.name = "PaintSlotButton";
@@ -97,7 +94,9 @@ namespace Assets.Source.UI
                 // under the panel.
                 paintButtonObject.transform.SetParent(panel.transform, false);
 
-                paintButtonObject.GetComponent<PaintButton>().initializeButton(_slotID);
+                // Slot index is narrowed to a byte, so slots past 255 would wrap around to low
+                // IDs.
+                paintButtonObject.GetComponent<PaintButton>().initializeButton((byte)i);
                 addButtons(paintButtonObject.GetComponent<Button>(), paintButtonObject.GetComponent<PaintButton>());
             }
         }
